@@ -33,6 +33,7 @@ public class RainScript : MonoBehaviour
         {
             gameManagerScript.GiveScore(1);
             gameManagerScript.GiveCharge(1);
+            GameObject.Find("AudioPlayer").GetComponent<AudioExtraPlayer>().CollectedRain();
             Destroy(gameObject);
         }
 

@@ -9,7 +9,7 @@ public class ThunderScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        StartCoroutine(ThunderTimelapse());
     }
 
     // Update is called once per frame
