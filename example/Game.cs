@@ -56,8 +56,9 @@ public static class Game
         drop.AddComponent<Rigidbody2D>().velocity = new Vector3(0, -4);
         Box(drop, 0.2f, 0.2f).isTrigger = true;
         Box(drop, 0.2f, 0.2f);
-        drop.AddComponent<RainScript>().rainSplashEffect = Prefab("Splash");
-        drop.GetComponent<RainScript>().rainSplashEffect.AddComponent<DestroyIn1seconds>();
+        var splash = Prefab("Splash");
+        splash.AddComponent<DestroyIn1seconds>();
+        drop.AddComponent<RainScript>().rainSplashEffect = splash;
         menu.spawner1 = Make("Spawner 1", 8, 5);
         menu.spawner2 = Make("Spawner 2", 4, 6);
         menu.spawner1.AddComponent<RainSpawn>().rainDrop = menu.spawner2.AddComponent<RainSpawn>().rainDrop = drop;
