@@ -100,7 +100,7 @@ public static class Game
     // Keys held together for a number of frames ("right 60", "left+up", "wait 120"), or a menu button; returns the screen.
     public static string Run(string command)
     {
-        var words = command.Split(' ');
+        var words = command.Split(' ', System.StringSplitOptions.RemoveEmptyEntries).DefaultIfEmpty("").ToArray();
         var menu = Get("Menu");
         if (words[0] == "tutorial")
         {
@@ -117,7 +117,12 @@ public static class Game
         else
         {
             var keys = new HashSet<string>(words[0].Split('+'));
-            for (var i = 0; i < (words.Length > 1 ? int.Parse(words[1]) : 1); i++)
+            var frames = 1;
+            if (words.Length > 1 && !int.TryParse(words[1], out frames))
+            {
+                return "Not a frame count: " + words[1];
+            }
+            for (var i = 0; i < frames; i++)
             {
                 Input.held = keys;
                 Input.down = i == 0 ? keys : new HashSet<string>();

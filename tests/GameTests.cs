@@ -57,7 +57,9 @@ public class GameTests
     public void SideKeysPushThePlayerAndTurnItsParticlesWithinTheBoundary()
     {
         var particles = Get("Movement Particles");
-        Game.Run("right 30");
+        Assert.Equal("Not a frame count: 3O", Game.Run("right 3O"));
+        Assert.Equal(Place("Pin"), Place("Player"));
+        Game.Run("right  30");
         Assert.InRange(Place("Player").x, 0.1f, 8);
         Assert.True(particles.activeSelf);
         Assert.Equal(0, particles.transform.rotation.eulerAngles.y);
